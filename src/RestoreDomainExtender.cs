@@ -6,7 +6,6 @@ using Dradevio.Platform.CommonResources.PluginBases;
 using Dradevio.Platform.Frameworks.Creators;
 using Dradevio.Platform.Frameworks.Infos;
 using Dradevio.Platform.Frameworks.Interfaces;
-using Dradevio.Platform.Frameworks.Forms;
 using System.Windows;
 using Dradevio.Consoles.Domains.Interfaces.MaintenanceDomain;
 using System.Reflection;

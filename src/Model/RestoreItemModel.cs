@@ -1,7 +1,6 @@
 using System;
 using Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain;
 using Dradevio.Platform.Frameworks.Interfaces;
-using Dradevio.Platform.Frameworks.Exceptions;
 using Dradevio.Platform.Frameworks.Views;
 using Dradevio.Consoles.Domain.Interfaces.MaintenanceDomain;
 using Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender.Model;
