@@ -33,6 +33,9 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender.Model
             _ItemInfo.RelativeItemViewModel = this;
             this.ItemInfo = _ItemInfo;
             _DomainExtModel = _Model;
+            // The tool's exit is the only signal that the restore is complete. The handler is
+            // added once here, because the same Process object is started at every PreparePage.
+            externalExe.Exited += OnExeExited;
 
             // The domain model must already be attached, because GetPassword queries DomainModel
             // for IPasswordManage.
@@ -61,8 +64,6 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender.Model
           
             //実行ファイル終了のコールバック設定
             externalExe.EnableRaisingEvents = true;
-            // The tool's exit is the only signal that the restore is complete.
-            externalExe.Exited += OnExeExited;
             externalExe.Start();
 
         }
