@@ -76,11 +76,12 @@ namespace PlatformCore.Host
         public List<int[]> WaitSettingCompleted(int count, int millisecondsTimeout)
         {
             DateTime end = DateTime.UtcNow.AddMilliseconds(millisecondsTimeout);
+            TimeSpan remaining;
             lock (_settingCompleted)
             {
-                while (_settingCompleted.Count < count && DateTime.UtcNow < end)
+                while (_settingCompleted.Count < count && (remaining = end - DateTime.UtcNow) > TimeSpan.Zero)
                 {
-                    Monitor.Wait(_settingCompleted, end - DateTime.UtcNow);
+                    Monitor.Wait(_settingCompleted, remaining);
                 }
                 return new List<int[]>(_settingCompleted);
             }

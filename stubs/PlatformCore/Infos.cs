@@ -79,9 +79,6 @@ namespace Dradevio.Platform.Frameworks.Infos
     {
         public PluginBaseViewInfo(uint instanceID)
         {
-            InstanceID = instanceID;
         }
-
-        public uint InstanceID { get; }
     }
 }
