@@ -19,8 +19,14 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender.Model
                 // The file is looked up beside this plug-in's assembly, not in the working
                 // directory of the host console.
                 System.IO.TextReader reader = new System.IO.StreamReader(_ApplicationRootPath + "\\ItemInfoList.xml");
-                _ItemInfo = (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.ItemInfo)serializer.Deserialize(reader);
-                reader.Close();
+                try
+                {
+                    _ItemInfo = (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.ItemInfo)serializer.Deserialize(reader);
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
 
             /// <summary>
