@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain;
 using Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender.Model;
 using PlatformCore.Host;
