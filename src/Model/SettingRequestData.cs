@@ -17,7 +17,7 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender.Model
         /// Holds the level key that the request targets; see TargetLevel for how deep that key
         /// goes.
         /// </summary>
-        private ITargetLevelID _targetLavelID;
+        private ITargetLevelID _targetLevelID;
         private List<uint> _listLargeLevelID;
         private List<IMiddleLevelID> _listMiddleLevelID;
         private SelectLevel _selectLevel;
@@ -124,11 +124,11 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender.Model
         {
             get
             {
-                return _targetLavelID;
+                return _targetLevelID;
             }
             set
             {
-                _targetLavelID = value;
+                _targetLevelID = value;
             }
         }
     }
