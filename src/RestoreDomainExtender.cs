@@ -172,7 +172,7 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender
         {
 
             // DomainExtenderInstanceInfoコンストラクタの引数:拡張機能名、拡張機能ID、生成フラグ
-            List<DomainExtenderFeatureInfo> omainExtenderFeatureInfo = new List<DomainExtenderFeatureInfo>();
+            List<DomainExtenderFeatureInfo> featureInfoList = new List<DomainExtenderFeatureInfo>();
             DomainExtenderFeatureInfo featureInfo = new DomainExtenderFeatureInfo();
             // The feature entry repeats the same name, ID 0 and flag as
             // GetDomainExtenderInstanceInfo, so both describe a single instance.
@@ -188,8 +188,8 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender
             DomainExtenderSupportedInfo domainExtenderSupportedInfo = new DomainExtenderSupportedInfo("MaintenanceDomain", supported.ToArray(), null, typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.IMaintenanceItem));
             featureInfo.DomainExtenderSupportedInfo = domainExtenderSupportedInfo;
 
-            omainExtenderFeatureInfo.Add(featureInfo);
-            return omainExtenderFeatureInfo.ToArray();
+            featureInfoList.Add(featureInfo);
+            return featureInfoList.ToArray();
         }
 
         /// <summary>  
