@@ -75,15 +75,13 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender
             if (typeof(T).Equals(typeof(IPluginCreator)))
             {
 
-                object obj = this;
-                return (T)obj;
+                return (T)(object)this;
 
             }
             else if (typeof(T).Equals(typeof(IDomainExtenderCreator)))
             {
 
-                object obj = this;
-                return (T)obj;
+                return (T)(object)this;
             }
             else
             {
