@@ -121,23 +121,20 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender.Model
         {
             //  ビューモデルの生成
 
-            PluginBaseView view = null;
             RestoreItemModel RestoreItemVM = new RestoreItemModel(iteminfo, this);
            
             ItemInfoList.Add(iteminfo);
             ItemViewModelList.Add(RestoreItemVM);
 
-            return view;
+            return null;
         }
 
         public List<SettingMode> GetItemInfo(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode settingMode, Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType layoutType)
         {
-            List<SettingMode> OutputList = new List<SettingMode>();
             // Converts the stored numeric Mode and Type values to the interface enums and keeps
             // only exact matches. The result is empty if nothing matches.
-            OutputList = _listSettingMode.Where(x => (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode)Enum.ToObject(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode), x.Mode) == settingMode
-                                                        && (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType)Enum.ToObject(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType), x.Type.Type) == layoutType).ToList();
-            return OutputList;
+            return _listSettingMode.Where(x => (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode)Enum.ToObject(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.SettingMode), x.Mode) == settingMode
+                                                  && (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType)Enum.ToObject(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.LayoutType), x.Type.Type) == layoutType).ToList();
         }
 
         /// <summary>

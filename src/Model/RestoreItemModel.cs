@@ -90,9 +90,7 @@ namespace Dradevio.Consoles.Domains.Extenders.RestoreDomainExtender.Model
 
         public bool ValidatePage()
         {
-            bool bResult = true;
-
-            return bResult;
+            return true;
         }
 
         /////////////////////////////////////////////////////////////////////
